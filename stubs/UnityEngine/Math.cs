@@ -72,7 +72,7 @@ namespace UnityEngine
 
         static float Degrees(double radians)
         {
-            double d = radians * 180 / Math.PI;
+            double d = radians * 180 / Math.PI + 0.0;
             return (float)(d < 0 ? d + 360 : d);
         }
 
