@@ -196,6 +196,7 @@ public class PlayerController : MonoBehaviour {
                 StartCoroutine(blackplayainm());
                 break;
             case 4:
+                StartCoroutine(Vipplayaninm());
                 break;
             case 5:
                 break;

@@ -10,7 +10,7 @@ public class TakePhoto : MonoBehaviour
     WebCamTexture tex;
     public Texture2D _tex;
 
-    public IEnumerator start()
+    public IEnumerator Start()
     {
         // Waits for the user's camera permission answer; without it tex stays null.
         yield return Application.RequestUserAuthorization(UserAuthorization.WebCam);

@@ -9,6 +9,8 @@ public class Video_ad : MonoBehaviour
     void Start()
     {
         py_ad = GameObject.Find("Quad");
+        vPlayer.prepareCompleted += Prepared;
+        vPlayer.Prepare();
 
     }
 
