@@ -1,5 +1,7 @@
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
+using UnityEngine.UI;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -30,5 +32,17 @@ static class Scene
     public static T Get<T>(string name) where T : Component
     {
         return GameObject.Find(name).GetComponent<T>();
+    }
+
+    public static test Dg => Get<test>("Main Camera");
+
+    public static Image Icon(string weather)
+    {
+        return GameObject.Find("Weather_pos").transform.Find("Weather_Log" + weather).GetComponent<Image>();
+    }
+
+    public static int Count(string text, string pattern)
+    {
+        return Regex.Matches(text, pattern).Count;
     }
 }

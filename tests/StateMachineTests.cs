@@ -37,4 +37,18 @@ public class StateMachineTests
         Scene.Run("wait 0.6");
         Assert.False(controller.isAttack);
     }
+
+    [Fact]
+    public void SetCurrentStateWorksOnlyBeforeAnyStateWasAdded()
+    {
+        FSMStateManager<PlayerController> fresh = new FSMStateManager<PlayerController>(null);
+        fresh.SetCurrentState(FSMStateType.Idle);
+        Assert.IsType<FSMIdleState>(fresh.m_CurrentState);
+
+        FSMStateManager<PlayerController> added = new FSMStateManager<PlayerController>(null);
+        added.AddState(FSMStateType.Run);
+        added.SetCurrentState(FSMStateType.Idle);
+        Assert.Null(added.m_CurrentState);
+        Assert.False(added.m_staticDic.ContainsKey(FSMStateType.Idle));
+    }
 }
