@@ -158,8 +158,8 @@ namespace UnityEngine
     {
     }
 
+    /// <summary>Always finished.</summary>
     public class AsyncOperation : YieldInstruction
     {
-        public bool isDone => true;
     }
 }
