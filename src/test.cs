@@ -466,20 +466,19 @@ public class test : MonoBehaviour
 
             if (find.Success == true || appoint.Success == true)
             {
-                i = 0;
+                // A counter of its own, so the loop leaves the code in i as it was.
+                int index = 0;
                 int num = 0;
 
-                // The loop leaves i at person.Length (7). Content that matches none of the cases
-                // below ends the handler with i == 7.
-                while (i < person.Length)
+                while (index < person.Length)
                 {
-                    Match my_people = Regex.Match(str3, @person[i]);
+                    Match my_people = Regex.Match(str3, @person[index]);
 
                     if (my_people.Success == true)
                     {
                         num++;
                     }
-                    i++;
+                    index++;
                 }
                 if (num == 0)
                 {
@@ -487,7 +486,7 @@ public class test : MonoBehaviour
                 }
                 else if (num == 1)
                 {
-                    Debug.Log("发送找到人的命令，让客人稍等，并通知被找的人" + ":" + person[i]);
+                    Debug.Log("发送找到人的命令，让客人稍等，并通知被找的人" + ":" + person[index]);
                 }
                 else
                 {

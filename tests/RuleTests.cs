@@ -21,7 +21,7 @@ public class RuleTests
     [InlineData("Getmessage", "下雨", 102, 21, 22)]
     [InlineData("Getmessage", "下雪", 103, 23, 24)]
     [InlineData("Getmessage", "下冰雹", 104, 25, 26)]
-    [InlineData("Getmessage", "没有的话", 7, 0, 0)]
+    [InlineData("Getmessage", "没有的话", 0, 0, 0)]
     [InlineData("Getmessage_s", "1", 1, 2, 2)]
     [InlineData("Getmessage_s", "2", 2, 2, 2)]
     [InlineData("Getmessage_s", "3", 3, 10, 11)]
@@ -74,7 +74,7 @@ public class RuleTests
     [Fact]
     public void ClockInSessionIsCappedAtTenSeconds()
     {
-        Scene.Play("send Main Camera|Getmessage|没有的话", "wait 11");
+        Scene.Play("send Main Camera|Getmessage|7", "wait 11");
         Assert.Equal(1, Scene.Dg.m);
         int before = Scene.Run().Length;
         string output = Scene.Run("send Main Camera|Getmessage_s|1", "wait 0.02").Substring(before);
