@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -38,9 +37,11 @@ public class TakePhoto : MonoBehaviour
         t.Apply();
 
         byte[] byt = t.EncodeToPNG();//根据t 制成一张图片 用byte记录
+        Destroy(t);
 
-        // Restarts the camera feed after the screen read.
-        tex.Play();//再次开启本机摄像头
+        // Restarts the camera feed after the screen read; there is none without the permission.
+        if (tex != null)
+            tex.Play();//再次开启本机摄像头
     }
     public IEnumerator SeriousPhotoes()
     {
@@ -54,7 +55,8 @@ public class TakePhoto : MonoBehaviour
             t.Apply();
             print(t);
             byte[] byt = t.EncodeToPNG();//根据t 制成一张图片 用byte记录
-            Thread.Sleep(300);
+            Destroy(t);
+            yield return new WaitForSeconds(0.3f);
         }
     }
 }

@@ -269,7 +269,9 @@ public class JobTests
         output = Scene.Run("send UI|getTexture", "wait 0.05");
         Assert.Equal(2, Scene.Count(output, "camera: Back Camera plays 300x300"));
         Assert.DoesNotContain("error:", output);
-        Assert.Contains("log:  (Texture2D)", Scene.Run("send UI|SeriousPhotoes", "wait 0.02"));
+        // One capture every 0.3 s, with the frames going on between them.
+        output = Scene.Run("send UI|SeriousPhotoes", "wait 0.7");
+        Assert.Equal(3, Scene.Count(output, @"log:  \(Texture2D\)"));
     }
 
     [Fact]
