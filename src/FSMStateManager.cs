@@ -94,14 +94,13 @@ public class FSMStateManager<T>
 
     public void SetCurrentState(FSMStateType stateType)
     {
-        // When the type is already registered, m_CurrentState is left unchanged.
+        // A type already registered keeps its instance and becomes the current state.
         if (m_staticDic.ContainsKey(stateType))
+        {
+            this.m_CurrentState = this.m_staticDic[stateType] as FSMAbstract<T>;
             return;
+        }
 
-        // Registers only when the dictionary is still empty, so this works only before any
-        // AddState.
-        if(m_staticDic.Count>0)
-              return;
         switch (stateType)
         {
             case FSMStateType.None:

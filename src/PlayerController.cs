@@ -91,7 +91,7 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Idle must be set as the current state before the others are added. Every clip is set to
+	/// Idle is set as the current state, then the others are added. Every clip is set to
 	/// WrapMode.Once, so an animation plays one time and does not loop.
 	/// </summary>
 	private IEnumerator initState () {

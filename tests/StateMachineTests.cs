@@ -39,7 +39,7 @@ public class StateMachineTests
     }
 
     [Fact]
-    public void SetCurrentStateWorksOnlyBeforeAnyStateWasAdded()
+    public void SetCurrentStateWorksBeforeAndAfterStatesWereAdded()
     {
         FSMStateManager<PlayerController> fresh = new FSMStateManager<PlayerController>(null);
         fresh.SetCurrentState(FSMStateType.Idle);
@@ -48,7 +48,8 @@ public class StateMachineTests
         FSMStateManager<PlayerController> added = new FSMStateManager<PlayerController>(null);
         added.AddState(FSMStateType.Run);
         added.SetCurrentState(FSMStateType.Idle);
-        Assert.Null(added.m_CurrentState);
-        Assert.False(added.m_staticDic.ContainsKey(FSMStateType.Idle));
+        Assert.IsType<FSMIdleState>(added.m_CurrentState);
+        added.SetCurrentState(FSMStateType.Run);
+        Assert.Same(added.m_staticDic[FSMStateType.Run], added.m_CurrentState);
     }
 }
