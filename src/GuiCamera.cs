@@ -29,6 +29,9 @@ public class GuiCamera : MonoBehaviour
         baseRotation = transform.rotation;
 
         webcamTexture = new WebCamTexture();
+        // Field i is 0 from Start, so this selects devices[0] unless the loop finds a rear camera;
+        // it needs at least one camera.
+        webcamTexture.deviceName = WebCamTexture.devices[i].name;
         for (int i = 0; i < WebCamTexture.devices.Length; i++)
         {
             if (!WebCamTexture.devices[i].isFrontFacing)  //判定使用后置摄像机
@@ -37,8 +40,6 @@ public class GuiCamera : MonoBehaviour
                 break;
             }
         }
-        // Field i is 0 from Start, so this selects devices[0] and needs at least one camera.
-        webcamTexture.deviceName = WebCamTexture.devices[i].name;
         // Requires a GUITexture on this GameObject to show the feed.
         GUITexture r = GetComponent<GUITexture>();
         r.texture = webcamTexture;
