@@ -27,7 +27,7 @@ public class Picture : MonoBehaviour
     {
         WWW www = new WWW(url);
         yield return www;
-        if (www.isDone)
+        if (www.isDone && string.IsNullOrEmpty(www.error))
         {
             img = www.texture;
             Texture2D tempImage = img;

@@ -165,7 +165,7 @@ namespace UnityEngine
         static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         readonly string url;
         readonly byte[] bytes;
-        readonly string error;
+        public string error { get; }
 
         /// <summary>Fetches at once.</summary>
         public WWW(string url)
