@@ -29,6 +29,7 @@ public class Txtread : MonoBehaviour
         {
             StreamReader sr = new StreamReader(filePath);
             t = sr.ReadToEnd();
+            sr.Close();
             st = t;
 
         }
